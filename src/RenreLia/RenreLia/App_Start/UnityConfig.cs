@@ -1,0 +1,19 @@
+using IxtelinDataModel.UnitOfWork;
+using IxtelinServices.IServices;
+using IxtelinServices.Services;
+using Microsoft.Practices.Unity;
+using System.Web.Http;
+using Unity.WebApi;
+
+namespace RenreLia
+{
+    public static class UnityConfig
+    {
+        public static void RegisterComponents()
+        {
+            var container = new UnityContainer();
+
+            GlobalConfiguration.Configuration.DependencyResolver = new UnityDependencyResolver(container);
+        }
+    }
+}
