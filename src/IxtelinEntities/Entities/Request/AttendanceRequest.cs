@@ -1,0 +1,7 @@
+namespace IxtelinEntities.Entities.Request
+{
+    public class AttendanceRequest : BaseRequest
+    {
+        public string MACID { get; set; }
+    }
+}

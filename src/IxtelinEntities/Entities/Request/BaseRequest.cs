@@ -1,0 +1,7 @@
+namespace IxtelinEntities.Entities.Request
+{
+    public class BaseRequest
+    {
+        public int EmpId { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace IxtelinEntities.Entities.Request
+{
+    public class HolidayRequest
+    {
+        public int Year { get; set; }
+    }
+}

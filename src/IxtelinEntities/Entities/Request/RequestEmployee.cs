@@ -1,0 +1,6 @@
+namespace IxtelinEntities.Entities.Request
+{
+    public class RequestEmployee : Employee
+    {
+    }
+}

@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace IxtelinEntities.Entities.Response
+{
+    public class LeaveHistoryResponse
+    {
+        public List<Leave> leaveList { get; set; }
+    }
+}

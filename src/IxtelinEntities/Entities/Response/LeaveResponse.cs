@@ -1,0 +1,9 @@
+namespace IxtelinEntities.Entities.Response
+{
+    public class LeaveResponse
+    {
+        public int totalLeaves { get; set; }
+        public int leavesTaken { get; set; }
+        public int leavesLeft { get; set; }
+    }
+}
