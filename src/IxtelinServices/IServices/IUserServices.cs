@@ -1,0 +1,6 @@
+namespace IxtelinServices.IServices
+{
+    public interface IUserServices
+    {
+    }
+}

@@ -1,0 +1,8 @@
+using IxtelinServices.IServices;
+
+namespace IxtelinServices.Services
+{
+    public class UserServices : IUserServices
+    {
+    }
+}
