@@ -5,7 +5,7 @@ using IxtelinDataModel.Repository;
 using IxtelinDataModel.UnitOfWork;
 using IxtelinServices.IServices;
 using IxtelinServices.Services;
-using Microsoft.Practices.Unity;
+using Unity;
 using Unity.Mvc4;
 using Unity.WebApi;
 

@@ -1,5 +1,4 @@
 using System.Web.Http;
-using WebActivatorEx;
 using RenreLia;
 using Swashbuckle.Application;
 using System;

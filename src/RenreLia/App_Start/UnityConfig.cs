@@ -1,7 +1,7 @@
 using IxtelinDataModel.UnitOfWork;
 using IxtelinServices.IServices;
 using IxtelinServices.Services;
-using Microsoft.Practices.Unity;
+using Unity;
 using System.Web.Http;
 using Unity.WebApi;
 

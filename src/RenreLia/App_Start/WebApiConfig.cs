@@ -22,6 +22,7 @@ namespace RenreLia
             config.Formatters.Remove(config.Formatters.XmlFormatter);
             var cors = new EnableCorsAttribute("*", "*", "*");
             config.EnableCors(cors);
+            config.Filters.Add(new ActionFilters.AuthorizationRequiredAttribute());
         }
     }
 }

@@ -7,7 +7,6 @@ using IxtelinEntities.Entities.Request;
 using IxtelinEntities.Entities.Response;
 using IxtelinServices.IServices;
 using RenreLia.CustomFilters;
-using Swashbuckle.Swagger.Annotations;
 
 namespace RenreLia.Controllers
 {

@@ -8,7 +8,6 @@ using System.Configuration;
 using System.Net;
 using System.Net.Http;
 using System.Web.Http;
-using Swashbuckle.Swagger.Annotations;
 
 namespace RenreLia.Controllers
 {
