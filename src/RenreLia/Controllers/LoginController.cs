@@ -46,7 +46,7 @@ namespace RenreLia.Controllers
                     };
                     var resMsg = Request.CreateResponse<BaseResponse>(HttpStatusCode.OK, response);
                     resMsg.Headers.Add("Token", loginDetails.Token);
-                    resMsg.Headers.Add("TokenExipry", ConfigurationManager.AppSettings[enumWebConfigAppSettings.TokenExpiryMins.ToString()]);
+                    resMsg.Headers.Add("TokenExpiry", ConfigurationManager.AppSettings[enumWebConfigAppSettings.TokenExpiryMins.ToString()]);
                     resMsg.Headers.Add("Access-Control-Expose-Headers", "Token,TokenExpiry");
                     return resMsg;
                 }
