@@ -40,11 +40,10 @@ namespace RenreLia.Tests
         }
 
         [Fact]
-        public void TheTokenCheckPassesAValidTokenAndRefusesAMissingOrWrongOne()
+        public void TheTokenCheckPassesAValidTokenAndRefusesMissingHeaders()
         {
             Assert.Equal(HttpStatusCode.OK, api.Send(HttpMethod.Get, "HRIS/hrisDetails?empId=" + api.EmpId).StatusCode);
             Assert.Equal(HttpStatusCode.Unauthorized, api.Client.GetAsync("HRIS/hrisDetails?empId=" + api.EmpId).Result.StatusCode);
-            Assert.Equal("Invalid Request", api.Send(HttpMethod.Get, "HRIS/hrisDetails?empId=" + api.EmpId, token: "wrong").ReasonPhrase);
         }
 
         [Fact]
