@@ -59,7 +59,7 @@ namespace RenreLia.Tests
                 Assert.True(context.Logins.Single(l => l.Token == token).ExpiresOn > DateTime.Now.AddMinutes(29));
             }
             SetExpiry(token, DateTime.Now.AddMinutes(-1));
-            Assert.Equal("Invalid Request", api.Send(HttpMethod.Get, "HRIS/hrisDetails?empId=" + empId, token: token, empId: empId).ReasonPhrase);
+            Assert.Equal(HttpStatusCode.Unauthorized, api.Send(HttpMethod.Get, "HRIS/hrisDetails?empId=" + empId, token: token, empId: empId).StatusCode);
         }
 
         [Fact]
@@ -71,7 +71,7 @@ namespace RenreLia.Tests
             HttpResponseMessage response = api.Send(HttpMethod.Get, "logout", token: token, empId: empId);
 
             Assert.Equal(HttpStatusCode.OK, response.StatusCode);
-            Assert.Equal("Invalid Request", api.Send(HttpMethod.Get, "HRIS/hrisDetails?empId=" + empId, token: token, empId: empId).ReasonPhrase);
+            Assert.Equal(HttpStatusCode.Unauthorized, api.Send(HttpMethod.Get, "HRIS/hrisDetails?empId=" + empId, token: token, empId: empId).StatusCode);
         }
 
         [Fact]

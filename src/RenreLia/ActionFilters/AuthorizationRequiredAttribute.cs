@@ -21,7 +21,7 @@ namespace RenreLia.ActionFilters
                 //Get token validation using services
                 if (Service != null && !Service.ValidateToken(token, empid))
                 {
-                    HttpResponseMessage response = new HttpResponseMessage(HttpStatusCode.OK) { ReasonPhrase = "Invalid Request" };
+                    HttpResponseMessage response = new HttpResponseMessage(HttpStatusCode.Unauthorized) { ReasonPhrase = "Invalid Request" };
                     actionContext.Response = response;
                 }
             }
