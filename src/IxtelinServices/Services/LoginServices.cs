@@ -45,7 +45,7 @@ namespace IxtelinServices.Services
             return true;
         }
 
-        /// <returns>whether any token of that user is left</returns>
+        /// <returns>whether the tokens of that user are deleted, none being left</returns>
         public bool DeleteByUserId(int userId)
         {
             var repository = unitOfWork.Repository<Login>();
@@ -54,7 +54,7 @@ namespace IxtelinServices.Services
                 repository.Delete(login);
             }
             unitOfWork.Save();
-            return repository.GetMany(l => l.UserId == userId).Any();
+            return !repository.GetMany(l => l.UserId == userId).Any();
         }
     }
 }

@@ -22,7 +22,7 @@ namespace RenreLia.Controllers
             {
                 var empid = Request.Headers.Contains("empid") ? Convert.ToInt16(Request.Headers.GetValues("empid").FirstOrDefault()) : 0;
 
-                if (!service.DeleteByUserId(empid))
+                if (service.DeleteByUserId(empid))
                 {
                     BaseResponse response = new BaseResponse()
                     {
