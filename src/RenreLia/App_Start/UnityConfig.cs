@@ -12,6 +12,7 @@ namespace RenreLia
         public static void RegisterComponents()
         {
             var container = new UnityContainer();
+            Bootstrapper.RegisterTypes(container);
 
             GlobalConfiguration.Configuration.DependencyResolver = new UnityDependencyResolver(container);
         }
