@@ -36,7 +36,7 @@ namespace RenreLia.Tests
             Bootstrapper.RegisterTypes(container);
             config.DependencyResolver = new UnityDependencyResolver(container);
             Client = new HttpClient(new HttpServer(config)) { BaseAddress = new Uri("http://localhost/") };
-            EmpId = Add(new Employee { Name = "Asha Rao", UserName = "asha", Password = "secret", LeaveAllowance = 20 }).EmpId;
+            EmpId = Add(new Employee { Name = "Asha Rao", UserName = "asha", Password = BCrypt.Net.BCrypt.HashPassword("secret"), LeaveAllowance = 20 }).EmpId;
             Token = Login("asha", "secret").Headers.GetValues("Token").Single();
         }
 

@@ -1,6 +1,7 @@
 using System.Linq;
 using System.Net;
 using System.Net.Http;
+using IxtelinDataModel;
 using IxtelinEntities.Entities;
 using Newtonsoft.Json.Linq;
 using Xunit;
@@ -55,6 +56,12 @@ namespace RenreLia.Tests
             Assert.True(empId > 0);
             Assert.Equal("New Hire II", (string)ApiFixture.Data(edited)["employeeList"][0]["Name"]);
             Assert.Equal(3, (int)ApiFixture.Data(api.Send(HttpMethod.Get, "HRIS/hrisDetails?empId=" + empId))["employeeList"][0]["DepartmentId"]);
+            Assert.Equal(HttpStatusCode.OK, api.Login("hire", "pw2").StatusCode);
+            using (var context = new IxtelinDbContext())
+            {
+                Assert.NotEqual("pw2", context.Employees.Find(empId).Password);
+            }
+            api.Send(HttpMethod.Put, "HRIS/editProfile", new { EmpId = empId, Name = "New Hire III", UserName = "hire" });
             Assert.Equal(HttpStatusCode.OK, api.Login("hire", "pw2").StatusCode);
             Assert.Equal(HttpStatusCode.NotFound, api.Send(HttpMethod.Put, "HRIS/editProfile", new { EmpId = 99999, Name = "Nobody" }).StatusCode);
         }

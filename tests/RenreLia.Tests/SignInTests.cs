@@ -49,7 +49,7 @@ namespace RenreLia.Tests
         [Fact]
         public void ATokenExpiresUnlessUsedAndEachUsePushesItsExpiryOn()
         {
-            int empId = ApiFixture.Add(new Employee { Name = "Ravi", UserName = "ravi", Password = "pw" }).EmpId;
+            int empId = ApiFixture.Add(new Employee { Name = "Ravi", UserName = "ravi", Password = BCrypt.Net.BCrypt.HashPassword("pw") }).EmpId;
             string token = api.Login("ravi", "pw").Headers.GetValues("Token").Single();
             SetExpiry(token, DateTime.Now.AddMinutes(1));
 
@@ -65,7 +65,7 @@ namespace RenreLia.Tests
         [Fact]
         public void LogoutDeletesTheTokensOfTheEmployee()
         {
-            int empId = ApiFixture.Add(new Employee { Name = "Meera", UserName = "meera", Password = "pw" }).EmpId;
+            int empId = ApiFixture.Add(new Employee { Name = "Meera", UserName = "meera", Password = BCrypt.Net.BCrypt.HashPassword("pw") }).EmpId;
             string token = api.Login("meera", "pw").Headers.GetValues("Token").Single();
 
             HttpResponseMessage response = api.Send(HttpMethod.Get, "logout", token: token, empId: empId);

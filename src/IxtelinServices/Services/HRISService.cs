@@ -32,10 +32,10 @@ namespace IxtelinServices.Services
             return new HRISResponse { employeeList = employees.ToList() };
         }
 
-        /// <returns>the EmpId of the employee with that user name and password, else 0</returns>
+        /// <returns>the EmpId of the employee with that user name and password (stored as a bcrypt hash), else 0</returns>
         public int Authenticate(string userName, string password)
         {
-            Employee employee = Employees(e => e.UserName == userName && e.Password == password).FirstOrDefault();
+            Employee employee = Employees(e => e.UserName == userName).AsEnumerable().FirstOrDefault(e => e.Password != null && BCrypt.Net.BCrypt.Verify(password, e.Password));
             return employee != null ? employee.EmpId : 0;
         }
 
@@ -55,6 +55,7 @@ namespace IxtelinServices.Services
             var employee = new Employee();
             unitOfWork.Repository<Employee>().Update(employee, request);
             employee.EmpId = 0;
+            employee.Password = request.Password != null ? BCrypt.Net.BCrypt.HashPassword(request.Password) : null;
             unitOfWork.Repository<Employee>().Insert(employee);
             unitOfWork.Save();
             return employee.EmpId;
@@ -67,6 +68,9 @@ namespace IxtelinServices.Services
             {
                 return null;
             }
+            // the key stays, and a request without a password keeps the stored one
+            request.EmpId = empId;
+            request.Password = request.Password != null ? BCrypt.Net.BCrypt.HashPassword(request.Password) : employee.Password;
             unitOfWork.Repository<Employee>().Update(employee, request);
             unitOfWork.Save();
             return ToResponse(new[] { employee });
