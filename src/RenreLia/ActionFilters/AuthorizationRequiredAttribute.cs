@@ -17,7 +17,7 @@ namespace RenreLia.ActionFilters
             if (actionContext.Request.Headers.Contains(Token) && actionContext.Request.Headers.Contains(EmpId))
             {
                 string token = actionContext.Request.Headers.GetValues(Token).FirstOrDefault();
-                short empid = Convert.ToInt16(actionContext.Request.Headers.GetValues(EmpId).FirstOrDefault() ?? actionContext.Request.Headers.GetValues(EmpId).FirstOrDefault());
+                short empid = Convert.ToInt16(actionContext.Request.Headers.GetValues(EmpId).FirstOrDefault());
                 //Get token validation using services
                 if (Service != null && !Service.ValidateToken(token, empid))
                 {
