@@ -35,8 +35,8 @@ namespace RenreLia.Controllers
             {
                 int userId = GetUserIdFromIdentity();
 
-                Login loginDetails = userId > 0 ? service.GenerateToken(userId) : service.GenerateToken(0);
-                HRISResponse employeeDetails = userId > 0 ? hrisService.GetById(userId) : hrisService.GetById(0);
+                Login loginDetails = service.GenerateToken(userId);
+                HRISResponse employeeDetails = hrisService.GetById(userId);
                 if (loginDetails != null && employeeDetails != null)
                 {
                     BaseResponse response = new BaseResponse()
